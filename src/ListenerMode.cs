@@ -277,10 +277,9 @@ namespace TrackerDriverDemo_VCSharp
 		}
 
 		/// <summary>
-		/// The state parameter is passed by value, so the value read here is never seen by the
-		/// caller.
+		/// The state read here is handed back to the caller through the ref parameter.
 		/// </summary>
-		public void GetAsyncCommandStatus(Commands cmd, bool state)
+		public void GetAsyncCommandStatus(Commands cmd, ref bool state)
 		{
 			if (Globals.Tracker == null)
 				return;

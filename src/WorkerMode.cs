@@ -531,7 +531,7 @@ namespace TrackerDriverDemo_VCSharp
         /// </summary>
         public void OnStartMeasurements(int nEventRate, bool continuous)
         {
-            if (Globals.MeasurementType == (int)Measurement_Type.FOREGROUND_MEASUREMENT)
+            if (Globals.MeasurementType == (int)Globals.Measurements.ForeGnd)
                 OnStartForegndMeasurements(nEventRate, continuous);
             else
                 OnStartBackgndMeasurements(nEventRate, continuous);
@@ -539,7 +539,7 @@ namespace TrackerDriverDemo_VCSharp
 
         public void OnStopMeasurements()
         {
-            if (Globals.MeasurementType == (int)Measurement_Type.FOREGROUND_MEASUREMENT)
+            if (Globals.MeasurementType == (int)Globals.Measurements.ForeGnd)
                 OnStopForegndMeasurements();
             else
                 OnStopBackgndMeasurements();
