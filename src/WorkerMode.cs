@@ -242,14 +242,13 @@ namespace TrackerDriverDemo_VCSharp
                                 startedApps = Globals.Tracker.startedApplications();
                                 if (startedApps != null)
                                 {
-                                    // Every started application is stopped, whatever its name. The
-                                    // name sent to the window is appName, the last one run, once
-                                    // per stopped application.
+                                    // Every started application is stopped, whatever its name, and
+                                    // its own name is sent to the window.
                                     for (int i = 0; i < startedApps.numElements; ++i)
                                     {
                                         string s = (string)startedApps.getElement(i);
                                         Globals.Tracker.stopApplicationFrame(s);
-                                        UpdateStartedAppsList(false, appName);
+                                        UpdateStartedAppsList(false, s);
                                     }
                                 }
                             }
