@@ -975,11 +975,11 @@ namespace TrackerDriverDemo_VCSharp
 				Change change = changeEvent.getChange();
 				int code = change.getCode();					
 
-				// Code 1 always reports "FRONT" and does not read the state. Code 4 carries the
+				// Code 1 reports the sight orientation that the tracker now has. Code 4 carries the
 				// new target as related data.
 				if (code == 1)
 				{
-					listenerMode.UpdateSightModeChange("FRONT");
+					listenerMode.UpdateSightModeChange(Globals.Tracker.backsightOrientation() ? "BACK" : "FRONT");
 				}
 				else if (code == 4)
 				{
