@@ -459,10 +459,10 @@ namespace TrackerDriverDemo_VCSharp
             // the thread to end, so afterwards no worker thread remains.
             tCommand = (int)TrackerCommands.DISCONNECT;
             m_bCommandEventSet = true;
-            m_hSuspendResumeEvent.Set();
             // The done event is reset here so only completion of this disconnect can release the
             // wait below.
             m_hCommandDoneEvent.Reset();
+            m_hSuspendResumeEvent.Set();
             m_hCommandDoneEvent.WaitOne();
             m_bCommandEventSet = false;
 
