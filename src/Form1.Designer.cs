@@ -555,6 +555,7 @@ namespace TrackerDriverDemo_VCSharp
             // 
             // listBoxMeasurements
             // 
+            this.listBoxMeasurements.HorizontalScrollbar = true;
             this.listBoxMeasurements.Location = new System.Drawing.Point(12, 86);
             this.listBoxMeasurements.Name = "listBoxMeasurements";
             this.listBoxMeasurements.Size = new System.Drawing.Size(434, 160);
