@@ -135,7 +135,7 @@ namespace FARO.DeviceInterface
         }
 
         public void setBlocking(bool b) { blocking = b; }
-        public void setBkndMeasureBlocking(bool b) { bkndBlocking = b; }
+        public void setBkndMeasureBlocking(bool b) { Query(() => bkndBlocking = b); }
 
         public void addConnectListener(ConnectListener l) { AddListener(l); }
         public void removeConnectListener(ConnectListener l) { RemoveListener(l); }
