@@ -914,8 +914,8 @@ namespace TrackerDriverDemo_VCSharp
 				// which unblocks the matching WaitOne in the start-up sequence.
 				if (listenerMode.waitingForEvent)
 				{
-					listenerMode.cmdCompleteEvent.Set();
 					listenerMode.waitingForEvent = false;
+					listenerMode.cmdCompleteEvent.Set();
 				}
 				listenerMode.ResetWaitCursor();
 			}
