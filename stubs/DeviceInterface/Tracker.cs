@@ -40,12 +40,14 @@ namespace FARO.DeviceInterface
         }
 
         // Blocking: runs on the caller's thread and throws. Otherwise: queued on the command thread,
-        // and every command complete listener is told how it ended.
-        void Command(Action work)
+        // and every command complete listener is told how it ended. Then, if it did not fail,
+        // whatever 'after' tells.
+        void Command(Action work, Action after = null)
         {
             if (blocking)
             {
                 work();
+                after?.Invoke();
                 return;
             }
             commands.Add(() =>
@@ -54,6 +56,7 @@ namespace FARO.DeviceInterface
                 try { work(); }
                 catch (TrackerException e) { failure = e; }
                 Tell<CommandCompleteListener>(l => l.commandComplete(new CommandCompleteEvent(this, failure)));
+                if (failure == null) after?.Invoke();
             });
         }
 
@@ -157,13 +160,12 @@ namespace FARO.DeviceInterface
 
         public bool connected() { lock (sync) return isConnected; }
 
+        // The connection is told once its command is complete, so that no completion is still on
+        // its way when a listener learns of it.
         public void connect()
         {
-            Command(() =>
-            {
-                lock (sync) isConnected = true;
-                Tell<ConnectListener>(l => l.connectionChanged(new ConnectEvent(true)));
-            });
+            Command(() => { lock (sync) isConnected = true; },
+                () => Tell<ConnectListener>(l => l.connectionChanged(new ConnectEvent(true))));
         }
 
         public void disconnect()
