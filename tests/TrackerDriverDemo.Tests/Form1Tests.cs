@@ -151,13 +151,14 @@ namespace TrackerDriverDemo_VCSharp.Tests
                 d.Click("buttonAvailableApps");
                 ComboBox apps = d.Get<ComboBox>("comboBoxAvailableApps");
                 Assert.True(d.WaitFor(() => apps.Items.Count >= 3));
+                d.SettleWorker();
                 string[] names = apps.Items.Cast<string>().Take(2).ToArray();
                 foreach (string name in names)
                 {
                     apps.Text = name;
                     d.Click("buttonRunApp");
                     Assert.True(d.WaitFor(() => d.Items("listBoxStartedApps").Contains(name)));
-                    d.Pump(200);
+                    d.SettleWorker();
                 }
                 Assert.Equal(names, d.Items("listBoxStartedApps"));
                 d.Click("buttonStopApps");
