@@ -228,12 +228,12 @@ namespace TrackerDriverDemo_VCSharp
             RunInMode(userInterfaceMode.OnAvailableApplications, workerMode.OnAvailableApplications, listenerMode.OnAvailableApplications);
         }
 
-        // In Listener mode the application listener lists the started application.
+        // Each mode lists the application once the tracker has started it.
         private void buttonRunApp_Click(object sender, EventArgs e)
         {
             string name = comboBoxAvailableApps.Text;
-            RunInMode(() => { userInterfaceMode.OnRunApplication(name); UpdateStartedAppsList(true, name); },
-                () => { workerMode.OnRunApplication(name); UpdateStartedAppsList(true, name); },
+            RunInMode(() => userInterfaceMode.OnRunApplication(name),
+                () => workerMode.OnRunApplication(name),
                 () => listenerMode.OnRunApplication(name));
         }
 

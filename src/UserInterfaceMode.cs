@@ -268,6 +268,7 @@ namespace TrackerDriverDemo_VCSharp
                 // The second argument is passed as an empty string, so the application starts with
                 // no extra arguments.
                 Globals.Tracker.startApplicationFrame(appName, "");
+                UpdateStartedAppsList(true, appName);
             }
             catch (TrackerException Exc)
             {

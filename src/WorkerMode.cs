@@ -226,6 +226,7 @@ namespace TrackerDriverDemo_VCSharp
                             try
                             {
                                 Globals.Tracker.startApplicationFrame(appName, "");
+                                UpdateStartedAppsList(true, appName);
                             }
                             catch (TrackerException e)
                             {

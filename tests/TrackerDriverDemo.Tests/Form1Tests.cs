@@ -167,15 +167,19 @@ namespace TrackerDriverDemo_VCSharp.Tests
             });
         }
 
-        [Fact]
-        public void RunOfAnApplicationNotInstalledShowsMessage()
+        [Theory]
+        [InlineData("UIMode")]
+        [InlineData("WorkerMode")]
+        public void RunOfAnApplicationNotInstalledShowsMessage(string mode)
         {
-            FormDriver.Run("UIMode", d =>
+            FormDriver.Run(mode, d =>
             {
                 d.Connect();
                 d.Get<ComboBox>("comboBoxAvailableApps").Text = "Missing";
                 d.Click("buttonRunApp");
                 Assert.Equal("Application Missing is not installed", d.ExpectMessage());
+                d.Pump(200);
+                Assert.Empty(d.Items("listBoxStartedApps"));
             });
         }
 
