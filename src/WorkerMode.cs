@@ -87,6 +87,9 @@ namespace TrackerDriverDemo_VCSharp
             // after a pass.
             while (tCommand != (int)TrackerCommands.EXIT)
             {
+                // The event is reset as the pass begins, so a command given while this pass runs
+                // keeps its Set and runs next.
+                m_hSuspendResumeEvent.Reset();
                 switch (tCommand)
                 {
                     case (int)TrackerCommands.CONNECT:
@@ -411,10 +414,8 @@ namespace TrackerDriverDemo_VCSharp
                     case (int)TrackerCommands.DONE: break;
                     case (int)TrackerCommands.EXIT: break;
                 }
-                // After every command the wait cursor is cleared and the event is reset before
-                // waiting, so the next Set is needed to run again.
+                // After every command the wait cursor is cleared.
                 ResetWaitCursor();
-                m_hSuspendResumeEvent.Reset();
                 // Only a caller that asked for completion, currently Disconnect, is signalled when
                 // the command finishes.
                 if (m_bCommandEventSet)

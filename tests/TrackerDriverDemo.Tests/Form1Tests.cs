@@ -66,6 +66,19 @@ namespace TrackerDriverDemo_VCSharp.Tests
             });
         }
 
+        [Fact]
+        public void CommandGivenWhileTheWorkerSearchesRunsNext()
+        {
+            FormDriver.Run("WorkerMode", d =>
+            {
+                d.ConnectAndHome();
+                d.Click("buttonSearch");
+                d.Pump(150);
+                d.Click("buttonAvailableApps");
+                Assert.True(d.WaitFor(() => d.Get<ComboBox>("comboBoxAvailableApps").Items.Count >= 3));
+            });
+        }
+
         [Theory]
         [InlineData("UIMode", "radioButtonForeground", 0, "FG", 1)]
         [InlineData("UIMode", "radioButtonBackground", 1, "BG", 10)]
@@ -151,14 +164,12 @@ namespace TrackerDriverDemo_VCSharp.Tests
                 d.Click("buttonAvailableApps");
                 ComboBox apps = d.Get<ComboBox>("comboBoxAvailableApps");
                 Assert.True(d.WaitFor(() => apps.Items.Count >= 3));
-                d.SettleWorker();
                 string[] names = apps.Items.Cast<string>().Take(2).ToArray();
                 foreach (string name in names)
                 {
                     apps.Text = name;
                     d.Click("buttonRunApp");
                     Assert.True(d.WaitFor(() => d.Items("listBoxStartedApps").Contains(name)));
-                    d.SettleWorker();
                 }
                 Assert.Equal(names, d.Items("listBoxStartedApps"));
                 d.Click("buttonStopApps");

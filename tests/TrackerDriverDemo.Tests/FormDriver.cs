@@ -134,16 +134,6 @@ namespace TrackerDriverDemo_VCSharp.Tests
         {
             Click("buttonConnect");
             Assert.True(WaitFor(() => Text("labelConnected") == "Connected"), "not connected");
-            SettleWorker();
-        }
-
-        /// <summary>
-        /// Worker mode drops a command given while its thread is still ending the last one, as a
-        /// user's clicks never are, so a test gives it a moment.
-        /// </summary>
-        public void SettleWorker()
-        {
-            Pump(100);
         }
 
         public void Disconnect()
@@ -160,7 +150,6 @@ namespace TrackerDriverDemo_VCSharp.Tests
             Connect();
             Click("buttonCommandSequence");
             Assert.True(WaitFor(() => StatusBar == "Home done"), "no Home done: " + StatusBar);
-            SettleWorker();
         }
 
         public void ComboSearch(decimal az, decimal ze, decimal dist)
