@@ -72,7 +72,7 @@ namespace TrackerDriverDemo_VCSharp
             {
                 return;
             }
-            // In every command below, an exception skips the final setBlocking(false), so the
+            // In most commands below, an exception skips the final setBlocking(false), so the
             // tracker stays in blocking mode after a failure.
             try
             {
@@ -233,9 +233,11 @@ namespace TrackerDriverDemo_VCSharp
 
             try
             {
-                // Unlike the other commands, this list is read under whatever blocking mode is
-                // currently set. Each started application is stopped and then removed from the
-                // displayed list, one by one.
+                //set blocking flag to block until the command receives a successful reply
+                Globals.Tracker.setBlocking(true);
+
+                // Each started application is stopped and then removed from the displayed list,
+                // one by one.
                 jObjectArray = Globals.Tracker.startedApplications();
 
                 if (jObjectArray != null)
@@ -248,7 +250,7 @@ namespace TrackerDriverDemo_VCSharp
                     }
                 }
                 // Blocking is cleared here only if every stop succeeds. An exception in the loop
-                // leaves the current mode in place.
+                // leaves blocking on.
                 Globals.Tracker.setBlocking(false);
             }
             catch (TrackerException Exc)
@@ -261,14 +263,16 @@ namespace TrackerDriverDemo_VCSharp
         {
             try
             {
-                // Blocking is switched on and never switched off here, so later calls that rely on
-                // the current mode keep blocking until another command clears it.
+                //set blocking flag to block until the command receives a successful reply
                 Globals.Tracker.setBlocking(true);
 
                 // The second argument is passed as an empty string, so the application starts with
                 // no extra arguments.
                 Globals.Tracker.startApplicationFrame(appName, "");
                 UpdateStartedAppsList(true, appName);
+
+                // set blocking flag to return upon handling of the command
+                Globals.Tracker.setBlocking(false);
             }
             catch (TrackerException Exc)
             {
@@ -389,12 +393,6 @@ namespace TrackerDriverDemo_VCSharp
                         }
                     }
                 }
-
-                // stop measurement...
-                Globals.Tracker.stopMeasurePoint();
-
-                // set blocking flag to return upon handling of the command
-                Globals.Tracker.setBlocking(false);
             }
             catch (TrackerException Exc)
             {
@@ -403,6 +401,19 @@ namespace TrackerDriverDemo_VCSharp
             catch (JException Exc)
             {
                 ShowException(Exc.Message);
+            }
+
+            // stop measurement, also after a failed start or read...
+            try
+            {
+                Globals.Tracker.stopMeasurePoint();
+
+                // set blocking flag to return upon handling of the command
+                Globals.Tracker.setBlocking(false);
+            }
+            catch (TrackerException Exc)
+            {
+                ShowException(Exc.getText());
             }
         }
 
