@@ -92,9 +92,11 @@ namespace TrackerDriverDemo_VCSharp
                 return;
 
 			form.SetWaitCursor();
-			// A fresh unsignaled event is created for each sequence. ExecuteCommand waits on this
-			// field for INITIALIZE, TURN_MOTORS_ON, TURN_TRACKING_ON and HOME, so it must be set
-			// before any of those run.
+			// A fresh unsignaled event is created for each sequence, and the last one is released.
+			// ExecuteCommand waits on this field for INITIALIZE, TURN_MOTORS_ON, TURN_TRACKING_ON
+			// and HOME, so it must be set before any of those run.
+			if (cmdCompleteEvent != null)
+				cmdCompleteEvent.Close();
 			cmdCompleteEvent = new ManualResetEvent(false);
 
 			//Check if intialized
@@ -1036,22 +1038,24 @@ namespace TrackerDriverDemo_VCSharp
 			public override void commandComplete(CommandCompleteEvent cmdCompleteEvent)
 			{
 				TrackerException ex = cmdCompleteEvent.getRelatedException();
-				// This dereferences the exception without a null check, so it assumes every search
-				// completion carries an exception.
-				string errorMessage = ex.getText();
-                try
-                {
-                    throw ex;
-                }
-                catch (AbortedException a)
-                {
-                    errorMessage = a.getText();
-                }
-                catch (TrackerException t)
-                {
-                    errorMessage = t.getText();
-                }
-                listenerMode.ShowException(errorMessage);
+				// A search that succeeded carries no exception and only resets the cursor.
+				if (ex != null)
+				{
+					string errorMessage = ex.getText();
+                    try
+                    {
+                        throw ex;
+                    }
+                    catch (AbortedException a)
+                    {
+                        errorMessage = a.getText();
+                    }
+                    catch (TrackerException t)
+                    {
+                        errorMessage = t.getText();
+                    }
+                    listenerMode.ShowException(errorMessage);
+				}
 				listenerMode.ResetWaitCursor();
 			}
 		}
