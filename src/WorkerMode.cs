@@ -90,7 +90,8 @@ namespace TrackerDriverDemo_VCSharp
                 // The event is reset as the pass begins, so a command given while this pass runs
                 // keeps its Set and runs next.
                 m_hSuspendResumeEvent.Reset();
-                switch (tCommand)
+                int runCommand = tCommand;
+                switch (runCommand)
                 {
                     case (int)TrackerCommands.CONNECT:
                         {
@@ -416,9 +417,9 @@ namespace TrackerDriverDemo_VCSharp
                 }
                 // After every command the wait cursor is cleared.
                 ResetWaitCursor();
-                // Only a caller that asked for completion, currently Disconnect, is signalled when
-                // the command finishes.
-                if (m_bCommandEventSet)
+                // Only a caller that asked for completion, currently Disconnect, is signalled, and
+                // only when the disconnect pass itself finishes, not a pass that was still running.
+                if (m_bCommandEventSet && runCommand == (int)TrackerCommands.DISCONNECT)
                 {
                     m_hCommandDoneEvent.Set();
                 }

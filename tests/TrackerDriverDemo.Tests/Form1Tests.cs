@@ -126,6 +126,19 @@ namespace TrackerDriverDemo_VCSharp.Tests
         }
 
         [Fact]
+        public void DisconnectWhileTheWorkerMeasuresDisconnects()
+        {
+            FormDriver.Run("WorkerMode", d =>
+            {
+                d.ConnectAndHome();
+                d.Get<CheckBox>("checkBoxContinuous").Checked = true;
+                d.Click("buttonStartMeasure");
+                Assert.True(d.WaitFor(() => d.Lines.Length >= 5));
+                d.Disconnect();
+            });
+        }
+
+        [Fact]
         public void SixDofCheckAddsRotationsToTheLines()
         {
             FormDriver.Run("UIMode", d =>

@@ -62,8 +62,9 @@ namespace TrackerDriverDemo_VCSharp.Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            Assert.True(thread.Join(60000), "the window's thread hung");
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
