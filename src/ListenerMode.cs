@@ -1093,8 +1093,7 @@ namespace TrackerDriverDemo_VCSharp
 
 			public override void commandComplete(CommandCompleteEvent cmdCompleteEvent)
 			{
-				// Retrieve the source and exception.
-				cmdCompleteEvent.getSource();
+				// Retrieve the exception.
 				TrackerException exception = cmdCompleteEvent.getRelatedException();
 				if (exception != null)
 				{

@@ -106,7 +106,6 @@ namespace TrackerDriverDemo_VCSharp
                             }
                             catch (TrackerException e)
                             {
-                                e.getText();
                                 ShowException(e.getText());
                             }
                             ResetWaitCursor();
@@ -677,7 +676,6 @@ namespace TrackerDriverDemo_VCSharp
             }
             catch (TrackerException e)
             {
-                e.getText();
                 ShowException(e.getText());
             }
             return sixDofCapable;

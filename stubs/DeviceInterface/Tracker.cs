@@ -55,7 +55,7 @@ namespace FARO.DeviceInterface
                 TrackerException failure = null;
                 try { work(); }
                 catch (TrackerException e) { failure = e; }
-                Tell<CommandCompleteListener>(l => l.commandComplete(new CommandCompleteEvent(this, failure)));
+                Tell<CommandCompleteListener>(l => l.commandComplete(new CommandCompleteEvent(failure)));
                 if (failure == null) after?.Invoke();
             });
         }

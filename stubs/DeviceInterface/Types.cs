@@ -95,16 +95,10 @@ namespace FARO.DeviceInterface
 
     public class CommandCompleteEvent
     {
-        readonly object source;
         readonly TrackerException related;
 
-        internal CommandCompleteEvent(object source, TrackerException related)
-        {
-            this.source = source;
-            this.related = related;
-        }
+        internal CommandCompleteEvent(TrackerException related) { this.related = related; }
 
-        public object getSource() { return source; }
         public TrackerException getRelatedException() { return related; }
     }
 
