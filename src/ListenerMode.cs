@@ -348,8 +348,8 @@ namespace TrackerDriverDemo_VCSharp
 				}
 			}
 			// The fallback for no target, for an SMR whose diameter matches no table entry, or for
-			// an unknown type is the third entry, "SMR 1.500 in".
-			return targetTypes[2];
+			// an unknown type is the SMR_1_5 entry, "SMR 1.500 in".
+			return targetTypes[(int)Targets.SMR_1_5];
 		}
 
 		public void ExecuteAsyncCommand(Commands Cmd)
@@ -566,9 +566,9 @@ namespace TrackerDriverDemo_VCSharp
 		//Measurements
 		public void OnStartMeasurements(int nEventRate)
 		{
-			// A MeasurementType of 0 selects foreground measurement; any other value selects
+			// A MeasurementType of ForeGnd selects foreground measurement; any other value selects
 			// background.
-			if (Globals.MeasurementType == 0)
+			if (Globals.MeasurementType == (int)Globals.Measurements.ForeGnd)
 				OnStartForegndMeasurements(nEventRate);
 			else
 				OnStartBackgndMeasurements(nEventRate);
@@ -576,7 +576,7 @@ namespace TrackerDriverDemo_VCSharp
 
 		public void OnStopMeasurements()
 		{
-			if (Globals.MeasurementType == 0)
+			if (Globals.MeasurementType == (int)Globals.Measurements.ForeGnd)
 				OnStopForegndMeasurements();
 			else
 				OnStopBackgndMeasurements();		
@@ -999,9 +999,9 @@ namespace TrackerDriverDemo_VCSharp
 							{
 								if (listenerMode.targetDiameters[i] == diameter)
 								{
-									// The index passed is the table position for an SMR. SMM uses
-									// 3 and SixDof uses 4, matching the order of the Targets
-									// values used in ChangeTarget.
+									// The index passed is the table position for an SMR, and the
+									// Targets value for SMM and SixDof, matching the order of the
+									// Targets values used in ChangeTarget.
 									listenerMode.UpdateTargetChange(listenerMode.targetTypes[i], i);
 									break;
 								}
@@ -1012,13 +1012,13 @@ namespace TrackerDriverDemo_VCSharp
 					{
 						var mirrorTarget = target as MirrorTargetType;
 						if (mirrorTarget != null)
-                            listenerMode.UpdateTargetChange("SMM", 3);
+                            listenerMode.UpdateTargetChange("SMM", (int)Targets.SMM);
 					}
 					else if (target  is SixDofTargetType)
 					{
 						var sixDofTarget = target as SixDofTargetType;
 						if (sixDofTarget != null)
-							listenerMode.UpdateTargetChange("SixDof", 4);
+							listenerMode.UpdateTargetChange("SixDof", (int)Targets.SIXDOF);
 					}
 				}
 				listenerMode.ResetWaitCursor();

@@ -281,9 +281,9 @@ namespace TrackerDriverDemo_VCSharp
         }
         public void OnStartMeasurements(int eventRate)
         {
-            // Zero selects foreground measurement. Any other value, not only 1, falls through to
-            // background.
-            if (Globals.MeasurementType == 0)
+            // ForeGnd selects foreground measurement. Any other value, not only BackGnd, falls
+            // through to background.
+            if (Globals.MeasurementType == (int)Globals.Measurements.ForeGnd)
             {
                 OnStartForegndMeasurements(eventRate);
             }
