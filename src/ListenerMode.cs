@@ -707,7 +707,7 @@ namespace TrackerDriverDemo_VCSharp
 		{
 			// All form updates go through BeginInvoke so that listener callbacks never touch
 			// controls off the UI thread. The caller does not wait for the update.
-			form.BeginInvoke(form.delegateUpdateStatusbar, (object)s);
+			form.BeginInvoke(form.delegateUpdateStatusbar, s);
 		}
 
 		public void UpdateAvailableAppsList(string[] s)

@@ -292,11 +292,10 @@ namespace TrackerDriverDemo_VCSharp
                                 }
                                 else if ((nEventRate == 10) && (!bMulti))
                                 {
-                                    JObjectArray objArray = null;
                                     // At rate 10 the tracker returns a batch of points in one
                                     // call; all eight arrays are sized to that batch so they line
                                     // up index by index.
-                                    objArray = Globals.Tracker.readMeasurePointData(nEventRate);
+                                    JObjectArray objArray = Globals.Tracker.readMeasurePointData(nEventRate);
                                     int numElements = objArray.numElements;
 
                                     if (numElements > 0)
@@ -768,7 +767,6 @@ namespace TrackerDriverDemo_VCSharp
                     }
                     else if ((nEventRate == 10) && (!bMulti))
                     {
-                        objArray = null;
                         objArray = Globals.Tracker.readBkndMeasurePointData(nEventRate);
                         int numElements = objArray.numElements;
 
