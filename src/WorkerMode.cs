@@ -49,7 +49,7 @@ namespace TrackerDriverDemo_VCSharp
         private int nEventRate = 1;
         private string appName;
         private bool bMulti;
-        private bool bStopBkgnd;
+        private bool bStopForegnd;
         private bool m_bCommandEventSet;
         BackGroundMeasurementsContainer bkGndMeasurementsContainer;
 
@@ -340,9 +340,9 @@ namespace TrackerDriverDemo_VCSharp
                                 else if ((nEventRate == 1) && (bMulti))
                                 {
                                     // Continuous mode keeps reading until
-                                    // OnStopForegndMeasurements sets bStopBkgnd from another
+                                    // OnStopForegndMeasurements sets bStopForegnd from another
                                     // thread; each blocking read returns one point.
-                                    while (!bStopBkgnd)
+                                    while (!bStopForegnd)
                                     {
                                         mData = Globals.Tracker.readMeasurePointData();
                                         UpdateForeGndMeasurement(mData);
@@ -552,7 +552,7 @@ namespace TrackerDriverDemo_VCSharp
             bMulti = continuous;
             // The stop flag is cleared before signalling, so a stop from an earlier run does not
             // end this one at once.
-            bStopBkgnd = false;
+            bStopForegnd = false;
             this.nEventRate = nEventRate;
             m_hSuspendResumeEvent.Set();
         }
@@ -561,7 +561,7 @@ namespace TrackerDriverDemo_VCSharp
         {
             // This only asks the continuous loop to end; it ends after its current blocking read
             // returns.
-            bStopBkgnd = true;
+            bStopForegnd = true;
         }
 
         public void OnStartBackgndMeasurements(int nEventRate, bool continuous)
